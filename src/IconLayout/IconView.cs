@@ -799,11 +799,11 @@ namespace IconLayout
                 //drawing line
                 if ((((ModifierKeys & Keys.Shift) == Keys.Shift)) || ((ModifierKeys & Keys.Control) == Keys.Control))
                 {
-                    foreach (IconInfo info in _list)
+                    foreach (IconInfo other in _list)
                     {
-                        if (_selectedIcon.Contains(info) == false)
+                        if (_selectedIcon.Contains(other) == false)
                         {
-                            AdsorbIcon(info, ref _selectOneIcon);
+                            AdsorbIcon(other, ref _selectOneIcon);
                         }
                     }
                 }
