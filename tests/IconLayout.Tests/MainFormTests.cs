@@ -92,11 +92,17 @@ namespace IconLayout.Tests
         }
 
         [Fact]
-        public void Keys_MoveTheSelectionUntilTheCanvasEdge_AndDeleteRemovesIt()
+        public void ClickedCanvas_TakesKeys_ThatMoveTheSelectionUntilTheCanvasEdge_AndDeleteRemovesIt()
         {
             drop(new Point(1, 50), "small.bmp");
             IconInfo small = icon("small.bmp");
             Assert.Equal(0, small.X);
+            _form.Show();
+            _form.Controls.Find("_folderTextBox", true)[0].Focus();
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, 5, 55, 0);
+            TestFiles.Raise(_view, "OnMouseDown", click);
+            TestFiles.Raise(_view, "OnMouseUp", click);
+            Assert.True(_view.Focused);
 
             TestFiles.Raise(_view, "OnKeyDown", new KeyEventArgs(Keys.Left));
             Assert.Equal(0, small.X);
@@ -115,9 +121,12 @@ namespace IconLayout.Tests
             drop(new Point(40, 40), "small.bmp");
             drop(new Point(200, 120), "large.bmp");
 
-            canvasSize.Text = "100 by 70";
-            TestFiles.Raise(canvasSize, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-            Assert.Equal(new Size(640, 480), _view.Size);
+            foreach (string unparsed in new[] { "100", "100*tall" })
+            {
+                canvasSize.Text = unparsed;
+                TestFiles.Raise(canvasSize, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                Assert.Equal(new Size(640, 480), _view.Size);
+            }
 
             canvasSize.Text = "100*70";
             TestFiles.Raise(canvasSize, "OnKeyDown", new KeyEventArgs(Keys.Enter));
