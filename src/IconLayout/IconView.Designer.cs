@@ -32,7 +32,22 @@ namespace IconLayout
         /// </summary>
         private void InitializeComponent()
         {
+            this._showIconCenterPosition = new System.Windows.Forms.ToolStripStatusLabel();
+            this._showCanvasSize = new System.Windows.Forms.ToolStripStatusLabel();
+            this._showIconName = new System.Windows.Forms.ToolStripStatusLabel();
             this.SuspendLayout();
+            // 
+            // _showIconCenterPosition
+            // 
+            this._showIconCenterPosition.Name = "_showIconCenterPosition";
+            // 
+            // _showCanvasSize
+            // 
+            this._showCanvasSize.Name = "_showCanvasSize";
+            // 
+            // _showIconName
+            // 
+            this._showIconName.Name = "_showIconName";
             // 
             // IconView
             // 
