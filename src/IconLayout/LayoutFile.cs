@@ -59,7 +59,7 @@ namespace IconLayout
                 foreach (string value in values.Split(new string[] { "\0" }, StringSplitOptions.RemoveEmptyEntries))
                 {
                     string[] v = value.Split(' ');
-                    IconInfo info = new IconInfo(Path.Combine(IconsFolder, v[0]), int.Parse(v[1]), int.Parse(v[2]));
+                    IconInfo info = new IconInfo(Path.Combine(IconsFolder, string.Join(" ", v, 0, v.Length - 2)), int.Parse(v[v.Length - 2]), int.Parse(v[v.Length - 1]));
                     _list.Add(info);
                 }
             }

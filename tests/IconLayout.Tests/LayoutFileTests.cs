@@ -11,12 +11,12 @@ namespace IconLayout.Tests
         {
             string folder = TestFiles.NewFolder();
             TestFiles.WriteBmp(folder, "a.bmp", 8);
-            TestFiles.WriteBmp(folder, "b.bmp", 8);
+            TestFiles.WriteBmp(folder, "b icon.bmp", 8);
             string file = Path.Combine(folder, "layout.ini");
             File.WriteAllText(file, "[Other]\r\nkeep=1\r\n");
             List<IconInfo> saved = new List<IconInfo>();
             saved.Add(new IconInfo(Path.Combine(folder, "a.bmp"), 11, 7));
-            saved.Add(new IconInfo(Path.Combine(folder, "b.bmp"), 40, 30));
+            saved.Add(new IconInfo(Path.Combine(folder, "b icon.bmp"), 40, 30));
             new LayoutFile(file, saved).save();
 
             List<IconInfo> opened = new List<IconInfo>();
@@ -28,7 +28,7 @@ namespace IconLayout.Tests
             Assert.Equal(Path.Combine(folder, "a.bmp"), opened[0].File);
             Assert.Equal(12 * LayoutTimes.Times, opened[0].X);
             Assert.Equal(7 * LayoutTimes.Times, opened[0].Y);
-            Assert.Equal(Path.Combine(folder, "b.bmp"), opened[1].File);
+            Assert.Equal(Path.Combine(folder, "b icon.bmp"), opened[1].File);
             Assert.Equal(40 * LayoutTimes.Times, opened[1].X);
             Assert.Equal(30 * LayoutTimes.Times, opened[1].Y);
             Assert.Equal("keep=1", new IniFile(file).getSection("Other"));
