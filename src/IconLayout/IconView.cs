@@ -259,6 +259,7 @@ namespace IconLayout
             foreach(IconInfo info in _selectedIcon)
             {
                 _list.Remove(info);
+                _needSave = true;
             }
             _selectedIcon.Clear();
             _relateLocation.Clear();

@@ -110,8 +110,10 @@ namespace IconLayout.Tests
             TestFiles.Raise(_view, "OnKeyDown", new KeyEventArgs(Keys.Down));
             Assert.Equal(new Point(4, 54), small.Rect.Location);
 
+            _view.NeedSave = false;
             TestFiles.Raise(_view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
             Assert.Empty(_view.List);
+            Assert.True(_view.NeedSave);
         }
 
         [Fact]
