@@ -882,7 +882,9 @@ namespace IconLayout
                     }
                 }
                 this._list.Remove(info);
+                _selectedIcon.Remove(info);
             }
+            _tempList.Clear();
         }
 		public void BesureIconXIsEven(IconInfo info)
 		{

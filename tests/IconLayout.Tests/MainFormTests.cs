@@ -134,6 +134,11 @@ namespace IconLayout.Tests
             TestFiles.Raise(canvasSize, "OnKeyDown", new KeyEventArgs(Keys.Enter));
             Assert.Equal(new Size(100 * LayoutTimes.Times, 70 * LayoutTimes.Times), _view.Size);
             Assert.Equal(new[] { icon("small.bmp") }, _view.List);
+            Assert.Empty(_view.SelectedList);
+
+            TestFiles.Raise(_view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            TestFiles.Raise(_view, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 1, 199, 139, 0));
+            Assert.Equal(new[] { icon("small.bmp") }, _view.SelectedList);
         }
     }
 }
