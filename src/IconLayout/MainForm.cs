@@ -74,6 +74,7 @@ namespace IconLayout
             LayoutFile layoutFile = new LayoutFile(_openFileDialog.FileName, _iconView.List);
             layoutFile.IconsFolder = _iconList.Path;
             layoutFile.open();
+            _iconView.SelectedList.Clear();
             _iconView.Invalidate();
             _iconView.NeedSave = false;
         }
