@@ -22,6 +22,11 @@ namespace IconLayout.Tests
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "not an icon");
             _view = (IconView)_form.Controls.Find("_iconView", true)[0];
             _palette = (DragListView)_form.Controls.Find("_dragListView", true)[0];
+            enterFolder(folder);
+        }
+
+        void enterFolder(string folder)
+        {
             TextBox folderTextBox = (TextBox)_form.Controls.Find("_folderTextBox", true)[0];
             folderTextBox.Text = folder;
             TestFiles.Raise(folderTextBox, "OnKeyDown", new KeyEventArgs(Keys.Enter));
@@ -49,9 +54,19 @@ namespace IconLayout.Tests
         }
 
         [Fact]
-        public void Palette_ListsTheFoldersBmpFilesOnly()
+        public void Palette_ListsTheFoldersBmpFilesOnly_AndShowsAnotherFoldersOwnImages()
         {
             Assert.Equal(new[] { "large.bmp", "small.bmp" }, _palette.Items.Cast<ListViewItem>().Select(item => item.Text).OrderBy(text => text));
+
+            string other = TestFiles.NewFolder();
+            using (Bitmap red = new Bitmap(8, 8))
+            {
+                Graphics.FromImage(red).Clear(Color.Red);
+                red.Save(Path.Combine(other, "small.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            enterFolder(other);
+            Bitmap shown = (Bitmap)_palette.SmallImageList.Images[_palette.Items[0].ImageIndex];
+            Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(4, 4).ToArgb());
         }
 
         [Fact]

@@ -18,6 +18,7 @@ namespace IconLayout
         public void load(string path)
         {
             _listView.Items.Clear();
+            _imageList.Images.Clear();
             _path = path;
             DirectoryInfo folder = new DirectoryInfo(_path);
             foreach (FileInfo file in folder.GetFiles("*.bmp"))
