@@ -72,8 +72,6 @@ namespace IconLayout
         public IconInfoWrapper(IconInfo info)
         {
             _info = info;
-            info.X *= 2;
-            info.Y *= 2;
 
             Bitmap bitmap = new Bitmap(_info.Icon.Width * _times, _info.Icon.Height * _times);
             Graphics g = Graphics.FromImage(bitmap);
