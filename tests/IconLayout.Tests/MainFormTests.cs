@@ -59,11 +59,7 @@ namespace IconLayout.Tests
             Assert.Equal(new[] { "large.bmp", "small.bmp" }, _palette.Items.Cast<ListViewItem>().Select(item => item.Text).OrderBy(text => text));
 
             string other = TestFiles.NewFolder();
-            using (Bitmap red = new Bitmap(8, 8))
-            {
-                Graphics.FromImage(red).Clear(Color.Red);
-                red.Save(Path.Combine(other, "small.bmp"), System.Drawing.Imaging.ImageFormat.Bmp);
-            }
+            TestFiles.WriteBmp(other, "small.bmp", 8, Color.Red);
             enterFolder(other);
             Bitmap shown = (Bitmap)_palette.SmallImageList.Images[_palette.Items[0].ImageIndex];
             Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(4, 4).ToArgb());

@@ -18,10 +18,12 @@ namespace IconLayout.Tests
             return folder;
         }
 
-        public static void WriteBmp(string folder, string name, int size)
+        public static void WriteBmp(string folder, string name, int size, Color color = default(Color))
         {
             using (Bitmap bitmap = new Bitmap(size, size))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
             {
+                graphics.Clear(color);
                 bitmap.Save(Path.Combine(folder, name), ImageFormat.Bmp);
             }
         }
