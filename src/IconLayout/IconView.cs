@@ -73,8 +73,8 @@ namespace IconLayout
 		}
 		public List<DrawLineTwoPoint> DrawLinePoint
 		{
-			get { return _drawLintPoint; }
-			set { _drawLintPoint = value; }
+			get { return _drawLinePoint; }
+			set { _drawLinePoint = value; }
 		}
 		public Size OutSize
 		{
@@ -106,7 +106,7 @@ namespace IconLayout
         List<IconInfo> _rectSelectList = new List<IconInfo>();
         List<IconInfo> _tempList = new List<IconInfo>();
         List<Point> _relateLocation = new List<Point>();
-        List<DrawLineTwoPoint> _drawLintPoint = new List<DrawLineTwoPoint>();
+        List<DrawLineTwoPoint> _drawLinePoint = new List<DrawLineTwoPoint>();
         bool _bIconMove;
 		bool _needSave = false;
         bool _drawLineFlag = false;
@@ -888,9 +888,9 @@ namespace IconLayout
         }
 		public void BesureIconXIsEven(IconInfo info)
 		{
-			int _temp = info.X / LayoutTimes.Times + 1;
-			_temp = (_temp / 2) * 2;
-			info.X = _temp * LayoutTimes.Times;
+			int layoutX = info.X / LayoutTimes.Times + 1;
+			layoutX = (layoutX / 2) * 2;
+			info.X = layoutX * LayoutTimes.Times;
 		}
 		public void ShowIconCenterPosition()
 		{

@@ -28,10 +28,10 @@ namespace IconLayout
             _x = x * _times;
             _y = y * _times;
 
-            Bitmap m_icon = new Bitmap(_file);
-            _icon = new Bitmap(m_icon.Width * _times, m_icon.Height * _times);
+            Bitmap bitmap = new Bitmap(_file);
+            _icon = new Bitmap(bitmap.Width * _times, bitmap.Height * _times);
             Graphics g = Graphics.FromImage(_icon);
-            g.DrawImage(m_icon, new Rectangle(0, 0, _icon.Width, _icon.Height));
+            g.DrawImage(bitmap, new Rectangle(0, 0, _icon.Width, _icon.Height));
 
         }
         public static Size getIconSize(string file)

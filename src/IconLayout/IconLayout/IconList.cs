@@ -28,10 +28,10 @@ namespace IconLayout
                 if (bitmap != null)
                 {
                     _imageList.Images.Add(file.Name, bitmap);
-                    int imagekey = _imageList.Images.IndexOfKey(file.Name);
+                    int imageIndex = _imageList.Images.IndexOfKey(file.Name);
                     ListViewItem item = new ListViewItem(file.Name);
                     item.Tag = file.FullName;
-                    item.ImageIndex = imagekey;
+                    item.ImageIndex = imageIndex;
                     _listView.Items.Add(item);
                 }
             }
