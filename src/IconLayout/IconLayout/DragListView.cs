@@ -66,15 +66,12 @@ namespace IconLayout
 
     class IconInfoWrapper
     {
-        const int _times = 2;
+        private static int _times = LayoutTimes.Times;
         private IconInfo _info;
 
         public IconInfoWrapper(IconInfo info)
         {
             _info = info;
-
-            Bitmap bitmap = new Bitmap(_info.Icon.Width * _times, _info.Icon.Height * _times);
-            Graphics g = Graphics.FromImage(bitmap);
         }
         public string File
         {
