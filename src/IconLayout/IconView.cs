@@ -80,8 +80,7 @@ namespace IconLayout
 		{
             get
             {
-                Size size = this.Size;
-                return new Size(size.Width / _times, this.Size.Height / _times);
+                return new Size(this.Size.Width / _times, this.Size.Height / _times);
             }
 			set
 			{
@@ -313,9 +312,7 @@ namespace IconLayout
         }
         private Point getCenterPoint(IconInfo info)
         {
-            Point point = new Point(){ X = info.X + info.Rect.Width / 2,
-                                     Y = info.Y + info.Rect.Height / 2};
-            return point;
+            return new Point(info.X + info.Rect.Width / 2, info.Y + info.Rect.Height / 2);
         }
         private void iconView_MouseDown(object sender, MouseEventArgs e)
         {
@@ -727,9 +724,9 @@ namespace IconLayout
         }
         public void AdsorbIcon(IconInfo srcIcon, ref IconInfo dstIcon)
         {
-            if ((((ModifierKeys & Keys.Shift) == Keys.Shift)))
+            if ((ModifierKeys & Keys.Shift) == Keys.Shift)
             {                
-                if (Math.Abs((srcIcon.X - dstIcon.X)) < AbsorbIcon.AbsorbIconPixels)
+                if (Math.Abs(srcIcon.X - dstIcon.X) < AbsorbIcon.AbsorbIconPixels)
                 {
                     dstIcon.X = srcIcon.X;
                 }
@@ -738,7 +735,7 @@ namespace IconLayout
                     dstIcon.X = srcIcon.Rect.Right - dstIcon.Rect.Width;
                 }
                 
-                if (Math.Abs((srcIcon.Y - dstIcon.Y)) < AbsorbIcon.AbsorbIconPixels)
+                if (Math.Abs(srcIcon.Y - dstIcon.Y) < AbsorbIcon.AbsorbIconPixels)
                 {
                     dstIcon.Y = srcIcon.Y;
                 }
@@ -747,7 +744,7 @@ namespace IconLayout
                     dstIcon.Y = srcIcon.Rect.Bottom - dstIcon.Rect.Height;
                 }
             }
-            if ((((ModifierKeys & Keys.Shift) == Keys.Shift)) && ((ModifierKeys & Keys.Control) == Keys.Control))
+            if (((ModifierKeys & Keys.Shift) == Keys.Shift) && ((ModifierKeys & Keys.Control) == Keys.Control))
             {
                 if (Math.Abs(srcIcon.Rect.Right - dstIcon.X) < AbsorbIcon.AbsorbIconPixels)
                 {
@@ -798,7 +795,7 @@ namespace IconLayout
                 _selectOneIcon.X = e.X - _relateLocation[0].X;
                 _selectOneIcon.Y = e.Y - _relateLocation[0].Y;
                 //drawing line
-                if ((((ModifierKeys & Keys.Shift) == Keys.Shift)) || ((ModifierKeys & Keys.Control) == Keys.Control))
+                if (((ModifierKeys & Keys.Shift) == Keys.Shift) || ((ModifierKeys & Keys.Control) == Keys.Control))
                 {
                     foreach (IconInfo other in _list)
                     {
