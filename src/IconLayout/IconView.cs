@@ -84,7 +84,7 @@ namespace IconLayout
             }
 			set
 			{
-				this.Size = new Size(value.Width, value.Height);
+				this.Size = value;
 			}
 		}
 		public bool NeedSave
@@ -591,8 +591,7 @@ namespace IconLayout
             {
                 return;
             }
-            int count = _selectedIcon.Count - 1;
-            IconInfo top = _selectedIcon[count];
+            IconInfo top = _selectedIcon[_selectedIcon.Count - 1];
             _list.Remove(top);
             _list.Add(top);
             this.Invalidate();

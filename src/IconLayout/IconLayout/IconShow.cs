@@ -15,7 +15,7 @@ namespace IconLayout
         private void init()
         {
             _panel = new IconView();
-            _panel.Size = new Size(_size.Width, _size.Height);
+            _panel.Size = _size;
             _panel.Anchor = AnchorStyles.Left | AnchorStyles.Top;
             _panel.Location = new Point(_xViewOffset, 0);
             _panel.BackColor = Color.White;
