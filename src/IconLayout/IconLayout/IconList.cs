@@ -39,7 +39,6 @@ namespace IconLayout
         void updateView()
         {
             _listView.Items.Clear();
-            _imageList.Images.Clear();
             if (_listView.View == View.List)
             {
                 _imageList.ImageSize = new System.Drawing.Size(16, 16);
